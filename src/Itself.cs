@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Keeps this component past scene loads.
+/// </summary>
+public class Itself : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+		DontDestroyOnLoad(this);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

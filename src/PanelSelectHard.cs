@@ -27,6 +27,8 @@ public class PanelSelectHard : MonoBehaviour {
     void Start () {
         UIAlignment();
         init();
+        // Starts the fish chain: an1's completion comes to fishComplete.
+        fish.GetComponent<tk2dSpriteAnimator>().AnimationCompleted = fishComplete;
     }
     private void init()
     {

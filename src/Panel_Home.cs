@@ -158,6 +158,7 @@ public class Panel_Home : MonoBehaviour {
 		buttonOma.SetActive(false);
 		buttonApps.SetActive(false);
 		ADControl.getInstance().MiniGameCallBack+=onMiniGame;
+		ADControl.getInstance().IconShowCallBack+=onIconShow;
 		ADControl.getInstance().HomeButtonCallBack+=onHomeButton;
 	}
 	

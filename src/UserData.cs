@@ -60,6 +60,6 @@ public class UserData
     {
         // Returns "0" when nothing is stored.
         get { return PlayerPrefs.GetString("ss", "0"); }
-        set { PlayerPrefs.SetString("ss", string.Empty); }
+        set { PlayerPrefs.SetString("ss", value); }
     }
 }

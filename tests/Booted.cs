@@ -8,7 +8,7 @@ using Xunit;
 public class GameCollection : ICollectionFixture<Booted> { }
 
 /// <summary>Boots the game once, as the player does, with its prefs in a temporary folder.</summary>
-public class Booted
+public class Booted : IDisposable
 {
 	public readonly List<string> bootLines;
 	public readonly int effectAtBoot, bgAtBoot;
@@ -25,6 +25,8 @@ public class Booted
 		bgAtBoot = Exchange.bgSound;
 		Engine.run(2);
 	}
+
+	public void Dispose() { Directory.Delete(Path.GetDirectoryName(Application.persistentDataPath), true); }
 }
 
 /// <summary>Each test starts after the last one's frame, with the switches on, no lock, no ad-service subscribers and no lines.</summary>

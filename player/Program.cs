@@ -23,7 +23,7 @@ public static class Player
 		try
 		{
 			if (w[0] == "wait") { Engine.run(float.Parse(w[1], CultureInfo.InvariantCulture)); return; }
-			if (w[0] == "tap") Engine.input(() => tap(w[1]));
+			if (w[0] == "tap") { string name = w[1]; Engine.input(() => tap(name)); }
 			else if (w[0] == "back") Engine.press(KeyCode.Escape);
 			else if (w[0] == "ad") Engine.input(() => ad(w));
 			else Engine.error("unknown command " + w[0]);

@@ -22,7 +22,7 @@ public static class Scenes
 		Engine.register("select", select);
 	}
 
-	/// <summary>Builds the kept objects alone, then opens a scene that no scene of the code opens.</summary>
+	/// <summary>Opens the first scene: boot, or door or select (which no scene of the code opens) after the kept objects alone.</summary>
 	public static void startIn(string sceneName)
 	{
 		if (sceneName != "boot") kept();

@@ -90,9 +90,12 @@ namespace UnityEngine
 			scene = sceneName;
 			print("scene " + sceneName);
 			build();
+			object index = sceneNames.IndexOf(sceneName);
 			foreach (GameObject go in kept) foreach (Component c in go.components.ToArray())
-				if (c is MonoBehaviour && method(c.GetType(), "OnLevelWasLoaded", 0) != null)
-					call(c, method(c.GetType(), "OnLevelWasLoaded", 0), new object[] { sceneNames.IndexOf(sceneName) });
+			{
+				MethodInfo m = c is MonoBehaviour ? method(c.GetType(), "OnLevelWasLoaded", index) : null;
+				if (m != null) call(c, m, new[] { index });
+			}
 		}
 
 		internal static void destroy(Object obj, float t) { if (obj != null) doomed.Add(new KeyValuePair<float, Object>(time + t, obj)); }

@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// The console player: it does Unity's part. It builds the scenes, runs the frames and takes one
-/// command a line: tap NAME, back, wait SECONDS, and ad ... for what the ad service sends.
+/// command a line: tap NAME, scroll DY, back, wait SECONDS, and ad ... for what the ad service sends.
 /// </summary>
 public static class Player
 {
@@ -24,6 +24,7 @@ public static class Player
 		{
 			if (w[0] == "wait") { Engine.run(float.Parse(w[1], CultureInfo.InvariantCulture)); return; }
 			if (w[0] == "tap") { string name = w[1]; Engine.input(() => tap(name)); }
+			else if (w[0] == "scroll") { float dy = float.Parse(w[1], CultureInfo.InvariantCulture); Engine.input(() => scroll(dy)); }
 			else if (w[0] == "back") Engine.press(KeyCode.Escape);
 			else if (w[0] == "ad") Engine.input(() => ad(w));
 			else Engine.error("unknown command " + w[0]);
@@ -36,13 +37,32 @@ public static class Player
 	public static void tap(string name)
 	{
 		GameObject go = Engine.find(name);
-		GameObject locker = GameObject.FindGameObjectWithTag("locker");
 		BoxCollider collider = go == null ? null : go.GetComponent<BoxCollider>();
 		if (go == null) Engine.error("nothing named " + name);
-		else if (locker != null && locker.GetComponent<BoxCollider>().enabled) Engine.print("locked");
+		else if (locked()) Engine.print("locked");
 		else if (collider != null && !collider.enabled) Engine.print(name + " does not take taps");
 		else if (go.GetComponent<tk2dButton>() != null) go.GetComponent<tk2dButton>().click();
 		else if (go.GetComponent<tk2dUIItem>() != null) go.GetComponent<tk2dUIItem>().click();
+	}
+
+	/// <summary>A drag of the scene's scroll area by dy, through the area's own scroll; then where the list stands.</summary>
+	public static void scroll(float dy)
+	{
+		GameObject go = Engine.find("scroll");
+		tk2dUIScrollableArea area = go == null ? null : go.GetComponent<tk2dUIScrollableArea>();
+		if (area == null) Engine.error("nothing scrolls here");
+		else if (locked()) Engine.print("locked");
+		else
+		{
+			area.scroll(area.contentContainer.transform.localPosition.y + dy);
+			Engine.print("scroll " + area.contentContainer.transform.localPosition.y.ToString(CultureInfo.InvariantCulture));
+		}
+	}
+
+	static bool locked()
+	{
+		GameObject locker = GameObject.FindGameObjectWithTag("locker");
+		return locker != null && locker.GetComponent<BoxCollider>().enabled;
 	}
 
 	// ad rest | ad minigame RESULT | ad button NAME VALUE | ad icon

@@ -155,10 +155,9 @@ public class MenuTests : GameTest
 	public void TheScrollIsClampedAtBothEnds()
 	{
 		open("menu2");
-		area().scroll(-50);
-		Assert.Equal(0f, area().contentContainer.transform.localPosition.y);
-		area().scroll(5000);
-		Assert.Equal(1200f, area().contentContainer.transform.localPosition.y);
+		play("scroll -50", "scroll 5000", "scroll -300");
+		Assert.Equal(new[] { "scroll 0", "scroll 1200", "scroll 900" }, Engine.lines.Where(l => l.StartsWith("scroll")));
+		Assert.Equal(900f, area().contentContainer.transform.localPosition.y);
 	}
 
 	[Fact]

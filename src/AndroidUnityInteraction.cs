@@ -74,6 +74,7 @@ public class AndroidUnityInteraction : MonoBehaviour {
         }
         // The loop above only ends once the download has finished, so the bytes are complete here.
         byte[] data = bundle.bytes;
+        bundle.Dispose();
         byte[] decryptedData = Decryption(data);
         data = null;
         LoadSoundAsset(decryptedData);

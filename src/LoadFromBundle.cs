@@ -33,6 +33,7 @@ public class LoadFromBundle : MonoBehaviour {
 		WWW loadDB = new WWW(appDBPath);     
 		while (!loadDB.isDone){ yield return loadDB; }
 		System.IO.File.WriteAllBytes(filepath, loadDB.bytes);
+		loadDB.Dispose();
 		StartCoroutine(Load());
 	}
 
@@ -54,6 +55,7 @@ public class LoadFromBundle : MonoBehaviour {
 		// Stays null if the bundle fails to load; setUpClip then skips setup but still sends
 		// onLoadDone.
 		m_Bundle = www.assetBundle;
+		www.Dispose();
 
 		setUpClip();
 		if(m_Bundle!=null){

@@ -1,7 +1,7 @@
 using UnityEngine;
 /// <summary>
-/// Turns a full-screen collider tagged "locker" on or off to block input; it is looked up once, at
-/// first use.
+/// Turns a full-screen collider tagged "locker" on or off to block input; it is looked up at first
+/// use, and again while none is found or the one found was destroyed.
 /// </summary>
 public class LockScreen
 {
@@ -17,20 +17,28 @@ public class LockScreen
 	}
 	
 	public void lockAll(){
+		if (locker == null) {
+			locker = GameObject.FindGameObjectWithTag("locker");
+		}
 		if (locker != null) {
 			locker.GetComponent<BoxCollider>().enabled=true;
 		}
 	}
 	
 	public void unlockAll(){
+		if (locker == null) {
+			locker = GameObject.FindGameObjectWithTag("locker");
+		}
 		if (locker != null) {
 			locker.GetComponent<BoxCollider>().enabled=false;
 		}
 	}
 
 	public bool isLocking(){
-		// Unlike the other methods, this one does not check for a missing locker.
-		if(locker.GetComponent<BoxCollider>().enabled){
+		if (locker == null) {
+			locker = GameObject.FindGameObjectWithTag("locker");
+		}
+		if(locker != null && locker.GetComponent<BoxCollider>().enabled){
 			return true;
 		}
 		return false;

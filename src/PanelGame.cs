@@ -114,16 +114,15 @@ public class PanelGame : MonoBehaviour {
 	
 	private void setEvent(){
 		int actionNum = 1;
-		// Probes action1, action2, and so on until a name is missing. maxActionCount is the last
-		// found sequence index plus one, not the number of names; if action3 is last and sits at
-		// index 3, it becomes 4.
+		// Probes action1, action2, and so on until a name is missing. maxActionCount is the number
+		// of names found, wherever the sequences sit in the clip.
 		while(true){
 			string actionStr = "action" + actionNum;
 			int index = (int)movieClip.sequenceNameToIndex(actionStr);
 			if(index == -1){
 				break;
 			}else{
-				maxActionCount = index + 1;
+				maxActionCount = actionNum;
 			}
 			actionNum ++;
 		}

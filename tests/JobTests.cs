@@ -1,3 +1,5 @@
+using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -193,6 +195,20 @@ public class GameTests : GameTest
 		Assert.Null(find("next"));
 		play("tap menu", "tap quit", "wait 0.1");
 		Assert.Equal("menu1", Engine.scene);
+	}
+
+	[Fact]
+	public void ActionsAfterADefaultSequenceStillWinOnTheLast()
+	{
+		string assets = Application.streamingAssetsPath;
+		Application.streamingAssetsPath = Path.Combine(Path.GetDirectoryName(Application.persistentDataPath), "streaming");
+		Directory.CreateDirectory(Path.Combine(Application.streamingAssetsPath, "assetbundle"));
+		using (ZipArchive zip = ZipFile.Open(Path.Combine(Application.streamingAssetsPath, "assetbundle", "104.unity3d"), ZipArchiveMode.Create))
+		using (StreamWriter gaf = new StreamWriter(zip.CreateEntry("104.gaf").Open())) gaf.Write("timelines: 0 1\nsequences: Default action1 action2");
+		try { game(104); } finally { Application.streamingAssetsPath = assets; }
+		play("tap next", "tap next");
+		Assert.Single(Engine.lines, "sound win");
+		Assert.Null(find("next"));
 	}
 
 	[Theory]

@@ -50,6 +50,15 @@ public class RuleTests : GameTest
 		open("map");
 		play("back");
 		Assert.Equal("home", Engine.scene);
+		Object.Destroy(GameObject.FindGameObjectWithTag("locker"));
+		GameObject locker = new GameObject("locker") { tag = "locker" };
+		locker.AddComponent<BoxCollider>().enabled = false;
+		locker.AddComponent<Itself>();
+		play("wait 0.1");
+		LockScreen.getInstance().lockAll();
+		Assert.True(locker.GetComponent<BoxCollider>().enabled);
+		LockScreen.getInstance().unlockAll();
+		Assert.DoesNotContain(Engine.lines, l => l.StartsWith("error"));
 	}
 
 	[Fact]

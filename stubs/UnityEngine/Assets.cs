@@ -11,7 +11,7 @@ using System.Text;
 namespace UnityEngine
 {
 	/// <summary>Reads a file:// address or a plain path; a missing file gives no bytes.</summary>
-	public class WWW
+	public class WWW : IDisposable
 	{
 		public bool isDone { get; private set; }
 		public byte[] bytes { get; private set; }
@@ -25,6 +25,8 @@ namespace UnityEngine
 		}
 
 		public AssetBundle assetBundle { get { return AssetBundle.LoadFromMemory(bytes); } }
+		/// <summary>Drops the downloaded bytes; a bundle already taken stays.</summary>
+		public void Dispose() { bytes = null; }
 	}
 
 	public class AssetBundle : Object

@@ -16,28 +16,28 @@ public class LockScreen
 		return ls;
 	}
 	
-	public void lockAll(){
+	private void findLocker(){
 		if (locker == null) {
 			locker = GameObject.FindGameObjectWithTag("locker");
 		}
+	}
+	
+	public void lockAll(){
+		findLocker();
 		if (locker != null) {
 			locker.GetComponent<BoxCollider>().enabled=true;
 		}
 	}
 	
 	public void unlockAll(){
-		if (locker == null) {
-			locker = GameObject.FindGameObjectWithTag("locker");
-		}
+		findLocker();
 		if (locker != null) {
 			locker.GetComponent<BoxCollider>().enabled=false;
 		}
 	}
 
 	public bool isLocking(){
-		if (locker == null) {
-			locker = GameObject.FindGameObjectWithTag("locker");
-		}
+		findLocker();
 		if(locker != null && locker.GetComponent<BoxCollider>().enabled){
 			return true;
 		}

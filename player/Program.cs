@@ -39,7 +39,7 @@ public static class Player
 		GameObject go = Engine.find(name);
 		BoxCollider collider = go == null ? null : go.GetComponent<BoxCollider>();
 		if (go == null) Engine.error("nothing named " + name);
-		else if (locked()) Engine.print("locked");
+		else if (LockScreen.getInstance().isLocking()) Engine.print("locked");
 		else if (collider != null && !collider.enabled) Engine.print(name + " does not take taps");
 		else if (go.GetComponent<tk2dButton>() != null) go.GetComponent<tk2dButton>().click();
 		else if (go.GetComponent<tk2dUIItem>() != null) go.GetComponent<tk2dUIItem>().click();
@@ -51,18 +51,12 @@ public static class Player
 		GameObject go = Engine.find("scroll");
 		tk2dUIScrollableArea area = go == null ? null : go.GetComponent<tk2dUIScrollableArea>();
 		if (area == null) Engine.error("nothing scrolls here");
-		else if (locked()) Engine.print("locked");
+		else if (LockScreen.getInstance().isLocking()) Engine.print("locked");
 		else
 		{
 			area.scroll(area.contentContainer.transform.localPosition.y + dy);
 			Engine.print("scroll " + area.contentContainer.transform.localPosition.y.ToString(CultureInfo.InvariantCulture));
 		}
-	}
-
-	static bool locked()
-	{
-		GameObject locker = GameObject.FindGameObjectWithTag("locker");
-		return locker != null && locker.GetComponent<BoxCollider>().enabled;
 	}
 
 	// ad rest | ad minigame RESULT | ad button NAME VALUE | ad icon

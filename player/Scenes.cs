@@ -111,7 +111,7 @@ public static class Scenes
 	{
 		kept();
 		GameObject key = obj("key");
-		key.tag = Exchange.all2ToB;
+		key.tag = Exchange.soundKey;
 		obj("boot").AddComponent<AndroidUnityInteraction>().go = key;
 	}
 

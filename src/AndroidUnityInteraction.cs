@@ -33,7 +33,7 @@ public class AndroidUnityInteraction : MonoBehaviour {
 		// The XOR key comes from this object's tag and must be set before loadSoundCommon, because
 		// Decryption reads it. A tag that differs from the one used to encode the file gives
 		// garbage bytes.
-		Exchange.all2ToB = go.tag;
+		Exchange.soundKey = go.tag;
 		
 		// Keeps this object alive, and with it the LoadSoundBytes coroutine, through the scene
 		// loads that follow.
@@ -105,7 +105,7 @@ public class AndroidUnityInteraction : MonoBehaviour {
 
             newdata[i] = data[i];
         }
-        string key = Exchange.all2ToB;
+        string key = Exchange.soundKey;
         packXor(newdata,newdata.Length,key);
         return newdata;
     }

@@ -11,8 +11,8 @@ public class Exchange {
 	
 	public static GameObject visibleGO; //游戏显示对象
 	
-	//analysis使用
-	public static string all2ToB = "unity4";
+	// XOR key of the shared sound bundle; the boot object sets it from its tag.
+	public static string soundKey = "unity4";
 	
 	public static bool isShowProductIcon = false;
 	

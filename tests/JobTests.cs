@@ -22,13 +22,13 @@ public class BootTests : GameTest
 	[Fact]
 	public void AWrongBootKeyGivesNoBundleAndOpensNoHome()
 	{
-		string key = Exchange.all2ToB;
+		string key = Exchange.soundKey;
 		open("map");
 		GameObject wrong = new GameObject("key");
 		wrong.tag = "wrong";
 		new GameObject("boot").AddComponent<AndroidUnityInteraction>().go = wrong;
 		Engine.run(1);
-		Exchange.all2ToB = key;
+		Exchange.soundKey = key;
 		Assert.Equal("map", Engine.scene);
 		Assert.Contains(Engine.lines, l => l.StartsWith("error: NullReferenceException"));
 	}

@@ -74,7 +74,7 @@ public class ItselfAudio : MonoBehaviour {
 	}
 	
 	public void setListener(bool b){
-		((AudioListener)GetComponent<AudioListener>()).enabled = b;
+		GetComponent<AudioListener>().enabled = b;
 	}
 	/// <summary>
 	/// The bundle must hold assets named "1" and "2", and effects needs at least two slots. A

@@ -14,15 +14,13 @@ public class UIadaptation {
     /// <returns></returns>
     public static Vector2 getXY()
     {
-        float standardHeight = 960f;
-        float standardWidth = 640f;
+        float standardWidth = 960f;
+        float standardHeight = 640f;
 
-        // Despite the names, this compares width×640 with height×960, which is the aspect ratio
-        // against 960:640 (1.5).
-        float realHeight = standardWidth * UnityEngine.Screen.width;
-        float realWidth  = standardHeight * UnityEngine.Screen.height;
+        float realWidth = standardHeight * UnityEngine.Screen.width;
+        float realHeight  = standardWidth * UnityEngine.Screen.height;
 
-        if (realHeight.Equals(realWidth))
+        if (realWidth.Equals(realHeight))
         {
             return new Vector2(1, 1);
         }
@@ -30,16 +28,16 @@ public class UIadaptation {
         float xNum, yNum;
 
         // Wider than 3:2: y shrinks. For 1920×1080, 1036800/1228800 gives y = 0.84375.
-        if (realHeight >= realWidth)
+        if (realWidth >= realHeight)
         {
             xNum = 1f;
-            yNum = (float)(realWidth / realHeight);
+            yNum = realHeight / realWidth;
         }
         else
         {
             yNum= 1f;
             // Narrower than 3:2: x shrinks. For 1024×768, 655360/737280 gives x ≈ 0.889.
-            xNum = (float)(realHeight / realWidth);
+            xNum = realWidth / realHeight;
         }
 
         return new Vector2(xNum, yNum);
@@ -64,13 +62,13 @@ public class UIadaptation {
         if (realWidth >= realHeight)
         {
             xNum = 1f;
-            yNum = (float)(realHeight / realWidth);
+            yNum = realHeight / realWidth;
             return yNum;
         }
         else
         {
             yNum = 1f;
-            xNum = (float)(realWidth / realHeight);
+            xNum = realWidth / realHeight;
             return xNum;
         }
 

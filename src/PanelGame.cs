@@ -223,15 +223,14 @@ public class PanelGame : MonoBehaviour {
 				// one added in Start.
 				ADControl.getInstance().PanelRestShowCallBack -=new ADControl.panelRestShow(onPanelRestShow);
 				unload ();
-				int swfname = Exchange.swfName;
 				// Unloaded and silenced before leaving the scene, because the audio object
 				// outlives it.
 				AudioManagerScript.getInstance().stopEffect();
-				if(swfname <= 199){
+				if(Exchange.swfName <= 199){
 					Application.LoadLevel("menu1");
-				}else if(swfname >= 201 && swfname <= 299){
+				}else if(Exchange.swfName >= 201 && Exchange.swfName <= 299){
 					Application.LoadLevel("menu2");
-				}else if(swfname >= 301 && swfname <= 399){
+				}else if(Exchange.swfName >= 301 && Exchange.swfName <= 399){
 					Application.LoadLevel("menu3");
 				}
 			}
